@@ -1,0 +1,240 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using DG.Tweening;
+using Utils;
+
+/// <summary>
+/// Coin state: 0 while pooled, 1 while flying to stageFinalPos, 2 while flying to _endPos, 3 once
+/// arrived and waiting for Update to release it.
+/// </summary>
+public class SliverCoin
+{
+	public Transform coin;
+	public Transform coinIcon;
+	public int state;
+	public int iParam;
+	public string sParam;
+	public float speed;
+	public Vector3 stageFinalPos;
+}
+    
+[SLua.CustomExLuaClassAttribute]
+public class SliverCoinManager : Singleton<SliverCoinManager>
+{
+	public delegate void MoveOverCallback(int iParam, string sParam);
+
+	private MoveOverCallback OnComplete = null;
+	private Transform _sliverCoinPrefab;
+	private Transform _parent;
+
+	private List<SliverCoin> _listUnActiveCoin;
+	private List<SliverCoin> _listActiveCoin;
+
+	private List<float> _listFinalPosY;
+	private Vector3 _endPos;
+	private float _rotateSpeed = 0.36f;
+	private float _preRotate;
+	private float _iconSpeed = 30;
+	private float _speed = 300;
+
+	public void ClearData()
+	{
+		_sliverCoinPrefab = null;
+		_listUnActiveCoin.Clear();
+		_listActiveCoin.Clear();
+		_listFinalPosY.Clear();
+	}
+
+	/// <summary>
+	/// The icon spins in every state. Each frame moves the coin at most one state forward.
+	/// </summary>
+	private void CoinBehaviorByState(SliverCoin sliver)
+	{
+		Transform leftIcon = sliver.coinIcon;
+
+		float angle = leftIcon.localEulerAngles.y + Time.deltaTime * _preRotate;
+		leftIcon.localEulerAngles = new Vector3(0, angle);
+		if (sliver.state == 1)
+		{
+			Vector3 dir = sliver.stageFinalPos - sliver.coin.position;
+			dir=dir.normalized;
+			sliver.coin.Translate(dir*sliver.speed*Time.deltaTime);
+			// Speed starts at 85 (set in Reset) and drops 10 per second, so a coin still in state
+			// 1 after 2 s moves at 65 units/s.
+			sliver.speed -= 10 * Time.deltaTime;
+		}
+		else if (sliver.state == 2)
+		{
+            Vector3 dir = _endPos - sliver.coin.position;
+			dir=dir.normalized;
+			sliver.coin.Translate(dir*_speed*Time.deltaTime);
+		}
+		if (StateIsComplete(sliver))
+		{
+			sliver.state++;
+		}
+	}
+
+	private bool IsComplete(SliverCoin sliver)
+	{
+		if (sliver.state == 3)
+		{
+			return true;
+		}
+		return false;
+	}
+
+	private bool StateIsComplete(SliverCoin sliver)
+	{
+		if (sliver.state == 1)
+		{
+			// A coin within 1 unit of its stage spot counts as landed.
+			if ( Vector3.Distance(sliver.coin.position,sliver.stageFinalPos) <= 1 )
+			{
+				return true;
+			}
+		}
+		else if (sliver.state == 2)
+		{
+			// The collection point uses a looser 5-unit radius.
+			if (Vector3.Distance(sliver.coin.position,_endPos) <= 5 )
+			{
+				return true;
+			}
+		}
+		return false;
+	}
+
+	private void Reset(SliverCoin sliver)
+	{
+		// Parks the coin at a fixed far position rather than deactivating it.
+		sliver.coin.position = new Vector3(1000, 1000, 0);
+		sliver.coinIcon.localPosition = new Vector3(0, 0, 0);
+		sliver.state = 0;
+		sliver.speed = 85;
+		sliver.stageFinalPos = Vector3.zero;
+	}
+
+	public void InitSpeed(float rotateTotalTime, float preIconMove, float preSliverMove)
+	{
+		_rotateSpeed = rotateTotalTime;
+		// Degrees per second for one full icon turn: 0.36 gives 1000 deg/s.
+		_preRotate = 360 / _rotateSpeed;
+		_iconSpeed = preIconMove;
+		_speed = preSliverMove;
+
+	}
+
+	public void InitFinalPos(params float[] _params)
+	{
+		for( int i = 0; i < _params.Length; i++ )
+		{
+			float height = _params[i];
+			_listFinalPosY.Add(height);
+		}
+	}
+	/// <summary>
+	/// Fills the pool with initCount instances and replaces any earlier callback.
+	/// </summary>
+	public void InitSliverCoin(Transform temp,Transform parent,int initCount, MoveOverCallback callback)
+	{
+		UtilTools.ResetSpriteRenderShader(temp);
+		_sliverCoinPrefab = temp;
+		_parent = parent;
+		for( int i = 0; i < initCount; i++ )
+		{
+			SliverCoin sliver = CreateSliverCoin();
+			_listUnActiveCoin.Add(sliver);
+		}
+		OnComplete = callback;
+	}
+
+	public void ResetEndPos(Vector3 endPos)
+	{
+		_endPos = endPos;
+	}
+	private SliverCoin CreateSliverCoin()
+	{
+		SliverCoin temp = new SliverCoin();
+		Transform coin = UnityEngine.Object.Instantiate<Transform>(_sliverCoinPrefab, _parent);
+		temp.coin = coin;
+		temp.coinIcon = temp.coin.Find("Icon");
+		Reset(temp);
+		return temp;
+	}
+
+	public void CoinBorn(Vector3 startPos, Vector3 stageFinalPos, float delay, int iParam, string  sParam)
+	{
+		// Covers the case where InitSpeed was never called, using the default 0.36 turn time.
+		if (_preRotate <= 0)
+		{
+			_preRotate = 360 / _rotateSpeed;
+		}
+		SliverCoin sliver = null;
+		if (_listUnActiveCoin.Count > 0)
+		{
+			// Reuses the oldest pooled coin. When the pool is empty a new one is instantiated
+			// instead.
+			sliver = _listUnActiveCoin[0];
+			_listUnActiveCoin.RemoveAt(0);
+		}
+		else
+		{
+			sliver = CreateSliverCoin();
+		}
+		sliver.state = 1;
+		sliver.iParam = iParam;
+		sliver.sParam = sParam;
+		// The order matters here. The coin is placed at the stage spot in parent space and its
+		// world position is read back. Only then does it move to the start. stageFinalPos
+		// therefore ends up in world space, like coin.position.
+		sliver.coin.localPosition = stageFinalPos;
+		sliver.stageFinalPos = sliver.coin.position;
+		sliver.coin.localPosition = startPos;
+		_listActiveCoin.Add(sliver);
+	}
+
+	void Update()
+	{
+		if (_listActiveCoin == null || _listActiveCoin.Count <= 0)
+		{
+			return;
+		}
+		// Finished coins are removed only after the loop, so the indices of _listActiveCoin do not
+		// shift mid-iteration.
+		List<SliverCoin> listOver = new List<SliverCoin>();
+		for (int i = 0; i < _listActiveCoin.Count; i++)
+		{
+			SliverCoin sliver = _listActiveCoin[i];
+			CoinBehaviorByState(sliver);
+
+			if (IsComplete(sliver))
+			{
+				listOver.Add(sliver);
+			}
+		}
+		for (int i = 0; i < listOver.Count; i++)
+		{
+			SliverCoin sliver = listOver[i];
+			if (OnComplete != null)
+			{
+				// The callback runs before the coin goes back to the pool.
+				OnComplete(sliver.iParam, sliver.sParam);
+			}
+			Reset(sliver);
+			_listActiveCoin.Remove(sliver);
+			_listUnActiveCoin.Add(sliver);
+		}
+	}
+
+	/// <summary>
+	/// The lists are created here, and ClearData and InitSliverCoin expect them to exist.
+	/// </summary>
+	void Awake()
+	{
+		_listUnActiveCoin = new List<SliverCoin>();
+		_listActiveCoin = new List<SliverCoin>();
+		_listFinalPosY = new List<float>();
+	}
+}
