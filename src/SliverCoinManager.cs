@@ -195,7 +195,7 @@ public class SliverCoinManager : Singleton<SliverCoinManager>
 		_listActiveCoin.Add(sliver);
 	}
 
-	void Update()
+	public void Update()
 	{
 		if (_listActiveCoin == null || _listActiveCoin.Count <= 0)
 		{
@@ -231,7 +231,7 @@ public class SliverCoinManager : Singleton<SliverCoinManager>
 	/// <summary>
 	/// The lists are created here, and ClearData and InitSliverCoin expect them to exist.
 	/// </summary>
-	void Awake()
+	public void Awake()
 	{
 		_listUnActiveCoin = new List<SliverCoin>();
 		_listActiveCoin = new List<SliverCoin>();

@@ -1,0 +1,10 @@
+/// <summary>
+/// One member per data table.
+/// </summary>
+public enum ConfigDataType
+{
+	HeroBase,
+	Magic,
+	Element,
+	SkillBase,
+}
