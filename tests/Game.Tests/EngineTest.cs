@@ -26,6 +26,15 @@ public abstract class EngineTest : IDisposable
 			Engine.RunFrame(dt);
 	}
 
+	// A fresh Lua state from the Lua service, every binding registered, the entry script run.
+	protected static SLua.LuaState StartLua()
+	{
+		sluaAux.luaSvrManager lua = sluaAux.luaSvrManager.getInstance();
+		lua.clear();
+		lua.initialize();
+		return lua.GetLuaState();
+	}
+
 	public virtual void Dispose()
 	{
 		foreach (GameObject go in _made)
