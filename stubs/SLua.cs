@@ -133,6 +133,8 @@ namespace SLua
 		public static void pushValue(IntPtr l, double d) { Lua.FromIntPtr(l).PushNumber(d); }
 		public static void pushValue(IntPtr l, string s) { var L = Lua.FromIntPtr(l); if (s == null) L.PushNil(); else L.PushString(s); }
 		public static void pushValue(IntPtr l, object o) { PushObject(Lua.FromIntPtr(l), o); }
+		// Unity objects convert to bool: this keeps them objects.
+		public static void pushValue(IntPtr l, UnityEngine.Object o) { PushObject(Lua.FromIntPtr(l), (object)o); }
 		public static void pushEnum(IntPtr l, int e) { Lua.FromIntPtr(l).PushInteger(e); }
 
 		internal static void PushObject(Lua L, object o)

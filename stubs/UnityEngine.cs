@@ -31,6 +31,7 @@ namespace UnityEngine
 			GameObject src = original is Component c ? c.gameObject : (GameObject)(Object)original;
 			var map = new Dictionary<Object, Object>();
 			GameObject copy = src.CloneTree(map);
+			copy.name = src.name + "(Clone)";
 			if (parent != null) copy.transform.SetParent(parent);
 			foreach (var pair in map)
 			{
@@ -55,6 +56,8 @@ namespace UnityEngine
 	{
 		internal List<Component> components = new List<Component>();
 		internal bool activeSelfFlag = true;
+		internal bool isAsset;
+		internal static List<GameObject> all = new List<GameObject>();
 		public string tag = "Untagged";
 		public Transform transform { get; private set; }
 
@@ -62,6 +65,7 @@ namespace UnityEngine
 		public GameObject(string name, params Type[] types)
 		{
 			this.name = name;
+			all.Add(this);
 			transform = types.Contains(typeof(RectTransform)) ? new RectTransform() : new Transform();
 			transform.Attach(this);
 			components.Add(transform);
@@ -74,6 +78,12 @@ namespace UnityEngine
 			get { return activeSelfFlag && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
 		}
 		public GameObject gameObject { get { return this; } }
+
+		// An active object in the scene by name; assets are not in the scene.
+		public static GameObject Find(string name)
+		{
+			return all.FirstOrDefault(go => go.name == name && !go.isAsset && go.activeInHierarchy);
+		}
 
 		public void SetActive(bool value)
 		{
@@ -264,7 +274,7 @@ namespace UnityEngine
 			if (typeof(T) == typeof(AudioClip)) asset = new AudioClip { name = Path.GetFileName(path) };
 			else
 			{
-				var go = new GameObject(Path.GetFileName(path));
+				var go = new GameObject(Path.GetFileName(path)) { isAsset = true };
 				asset = typeof(T) == typeof(GameObject) ? go : go.GetComponent(typeof(T));
 			}
 			loaded[key] = asset;
@@ -431,6 +441,7 @@ namespace UnityEngine
 			}
 			else if (obj is Component c) c.gameObject.components.Remove(c);
 			obj.destroyed = true;
+			GameObject.all.Remove(obj as GameObject);
 			behaviours.RemoveAll(b => b.destroyed);
 		}
 
