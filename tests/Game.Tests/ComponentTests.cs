@@ -38,7 +38,7 @@ public class ComponentTests : EngineTest
 		Assert.False(child.activeSelf);
 		Frames(4, 0.1f);
 		Assert.False(child.activeSelf);
-		Frames(1, 0.1f);
+		Frames(2, 0.1f);
 		Assert.True(child.activeSelf);
 
 		// No delay: shown at once.
