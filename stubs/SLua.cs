@@ -307,7 +307,6 @@ namespace SLua
 	{
 		public delegate byte[] LoaderDelegate(string fn);
 		public static LoaderDelegate loaderDelegate;
-		public static LuaState main;
 
 		internal Lua lua;
 		public IntPtr L { get { return lua.Handle; } }
@@ -375,7 +374,6 @@ end
 			lua.PushCopy((int)LuaRegistry.Index);
 			lua.NewTable();
 			Call(2, 0);
-			main = this;
 		}
 
 		void Call(int args, int results)
@@ -469,7 +467,6 @@ end
 			if (lua == null) return;
 			lua.Close();
 			lua = null;
-			if (main == this) main = null;
 		}
 	}
 
@@ -549,13 +546,11 @@ end
 
 	public class LuaSvr
 	{
-		public static LuaState mainState;
 		public LuaState luaState;
 
 		public LuaSvr()
 		{
 			luaState = new LuaState();
-			mainState = luaState;
 		}
 
 		// Registers every Lua_* binding that is loaded, as SLua does, reporting progress 0 to 100.

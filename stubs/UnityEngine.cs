@@ -61,7 +61,6 @@ namespace UnityEngine
 		public string tag = "Untagged";
 		public Transform transform { get; private set; }
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name, params Type[] types)
 		{
 			this.name = name;
@@ -150,13 +149,11 @@ namespace UnityEngine
 		public GameObject gameObject { get; private set; }
 		internal virtual void Attach(GameObject go) { gameObject = go; name = go.name; }
 		public Transform transform { get { return gameObject.transform; } }
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 		public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return gameObject.GetComponentsInChildren<T>(includeInactive); }
-		public T GetComponentInChildren<T>() { return gameObject.GetComponentInChildren<T>(); }
 	}
 
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		internal List<Transform> children = new List<Transform>();
 		private Transform parentTf;
@@ -190,7 +187,6 @@ namespace UnityEngine
 			return t;
 		}
 		public void Translate(Vector3 translation) { localPosition = localPosition + translation; }
-		public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
 	}
 
 	public class RectTransform : Transform
@@ -215,9 +211,7 @@ namespace UnityEngine
 			return co;
 		}
 		public void StopCoroutine(Coroutine co) { if (co != null) co.done = true; }
-		public void StopAllCoroutines() { foreach (var co in Engine.coroutines.Where(c => c.owner == this)) co.done = true; }
 		public void Invoke(string methodName, float time) { Engine.invokes.Add(new Engine.Pending { owner = this, method = methodName, at = Time.time + time }); }
-		public void CancelInvoke() { Engine.invokes.RemoveAll(p => p.owner == this); }
 	}
 
 	public class YieldInstruction { }
@@ -247,14 +241,12 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) { Console.WriteLine(message); }
-		public static void LogWarning(object message) { Console.WriteLine("Warning: " + message); }
 		public static void LogError(object message) { Console.Error.WriteLine("Error: " + message); }
 	}
 
 	public static class Application
 	{
 		public static string streamingAssetsPath { get { return Path.Combine(AppContext.BaseDirectory, "StreamingAssets"); } }
-		public static string dataPath { get { return AppContext.BaseDirectory; } }
 	}
 
 	// Loads blank placeholders under Resources/ beside the build: a GameObject named after a prefab,
@@ -280,12 +272,10 @@ namespace UnityEngine
 			loaded[key] = asset;
 			return (T)asset;
 		}
-		public static Object Load(string path) { return Load<GameObject>(path); }
 	}
 
 	public class Camera : Behaviour
 	{
-		public bool orthographic = true;
 		// The one plain screen-to-world mapping: a screen pixel is a world unit.
 		public Vector3 ScreenToWorldPoint(Vector3 position) { return new Vector3(position.x, position.y, position.z); }
 	}
@@ -347,7 +337,6 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public float volume = 1f;
-		public bool loop;
 		public bool playOnAwake = true;
 		private bool playing;
 		private float startTime;
@@ -356,7 +345,7 @@ namespace UnityEngine
 		public void Stop() { playing = false; }
 		public bool isPlaying
 		{
-			get { return playing && clip != null && (loop || Time.time - startTime <= clip.length); }
+			get { return playing && clip != null && Time.time - startTime <= clip.length; }
 		}
 	}
 
