@@ -12,11 +12,12 @@ public sealed class FtpServer : IDisposable
 {
 	public readonly string Root;
 	public readonly string Url;
+	private readonly string _dir;
 	private readonly Process _process;
 
 	public FtpServer()
 	{
-		string dir = Path.Combine(Path.GetTempPath(), "ftp-" + Guid.NewGuid().ToString("N"));
+		string dir = _dir = Path.Combine(Path.GetTempPath(), "ftp-" + Guid.NewGuid().ToString("N"));
 		Root = Path.Combine(dir, "root");
 		Directory.CreateDirectory(Root);
 		int port = FreePort();
@@ -50,5 +51,6 @@ public sealed class FtpServer : IDisposable
 	{
 		_process.Kill();
 		_process.WaitForExit();
+		Directory.Delete(_dir, true);
 	}
 }
