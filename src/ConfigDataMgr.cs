@@ -6,6 +6,8 @@ using System.Collections.Generic;
 /// </summary>
 public class ConfigDataMgr : Utils.Singleton<ConfigDataMgr>
 {
+	private static readonly int TableCount = Enum.GetValues(typeof(ConfigDataType)).Length;
+
 	private Dictionary<ConfigDataType, ConfigDataBase> _configs = new Dictionary<ConfigDataType, ConfigDataBase>();
 
 	public void initialize()
@@ -28,12 +30,12 @@ public class ConfigDataMgr : Utils.Singleton<ConfigDataMgr>
 	/// </summary>
 	public float GetConfigLoadProcess()
 	{
-		return (float)_configs.Count / Enum.GetValues(typeof(ConfigDataType)).Length;
+		return (float)_configs.Count / TableCount;
 	}
 
 	public bool IsAllConfigLoaded()
 	{
-		return _configs.Count == Enum.GetValues(typeof(ConfigDataType)).Length;
+		return _configs.Count == TableCount;
 	}
 
 	/// <summary>
