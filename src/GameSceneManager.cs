@@ -92,7 +92,9 @@ namespace Scene
 				_loadProcess = 0.5f;
 				return;
 			}
-			_backScenes[_loadConfig.name] = UnityEngine.Object.Instantiate(_loadPrefab);
+			// A scene already loaded in back is used, not built a second time.
+			if (!IsInBackScene(_loadConfig.name))
+				_backScenes[_loadConfig.name] = UnityEngine.Object.Instantiate(_loadPrefab);
 			_isLoading = false;
 			_loadProcess = 1;
 			sceneLoadCompleteAndInit(_loadConfig.name, _loadConfig);
