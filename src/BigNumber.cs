@@ -658,12 +658,12 @@ public class BigNumber
             minunum_Value_Index--;
         }
         int bigNumber_CompareOther_Ret = CompareOther(minuend.bignum);
-        // Equal magnitudes give a single "0"; the sign is left as it was.
+        // Equal magnitudes give a single positive "0".
         if (bigNumber_CompareOther_Ret == 0)
         {
             bignum = new char[1];
             bignum[0] = '0';
-            outbPositive = bPositive;
+            bPositive = true;
             MaxDigit = 1;
             UpdateShortUnit();
             return;
@@ -844,7 +844,7 @@ public class BigNumber
         {
             bignum = new char[1];
             bignum[0] = '0';
-            outbPositive = bPositive;
+            bPositive = true;
             MaxDigit = 1;
             UpdateShortUnit();
             return;
@@ -1709,8 +1709,8 @@ public class BigNumber
         //comp etc.  与被除数相等时，返回1
         if (CompareOther(dividend.bignum) == 0)
         {
-            // Equal magnitudes return 1 even when the signs differ.
-            return 1;
+            // Equal magnitudes return 1, or -1 when the signs differ.
+            return posratio ? 1 : -1;
         }
 
         int Deucler_place = 0;
@@ -2136,8 +2136,8 @@ public class BigNumber
     }
 
     /// <summary>
-    /// Signs decide first; with equal signs the magnitudes are compared as in CompareOther, so two
-    /// negatives give the same result as two positives of the same size.
+    /// Signs decide first; with equal signs the magnitudes are compared as in CompareOther, in
+    /// reverse order when both are negative.
     /// </summary>
     public int Compare(BigNumber other)//大小比较
     {
@@ -2146,15 +2146,15 @@ public class BigNumber
         if (!bPositive && other.bPositive)
             return -1;
         if (MaxDigit > other.Length)
-            return 1;
+            return bPositive ? 1 : -1;
         if (MaxDigit < other.Length)
-            return -1;
+            return bPositive ? -1 : 1;
         for (int i = 0; i <= MaxDigit - 1; i++)
         {
             if (bignum[i] > other.bignum[i])
-                return 1;
+                return bPositive ? 1 : -1;
             if (bignum[i] < other.bignum[i])
-                return -1;
+                return bPositive ? -1 : 1;
         }
         return 0;
     }

@@ -30,6 +30,7 @@ public class BigNumberTests
 	[InlineData("999", "1", "1000")]       // carry into a new digit
 	[InlineData("-5", "12", "7")]          // sign change through add
 	[InlineData("-999", "-1", "-1000")]
+	[InlineData("-5", "5", "0")]           // a zero is positive
 	public void AddCarriesAndChangesSign(string a, string b, string sum)
 	{
 		BigNumber n = new BigNumber(a);
@@ -42,6 +43,7 @@ public class BigNumberTests
 	[InlineData("5", "12", "-7")]          // sign change
 	[InlineData("-5", "-12", "7")]
 	[InlineData("12", "12", "0")]
+	[InlineData("-12345", "-12345", "0")]
 	public void SubBorrowsAndChangesSign(string a, string b, string diff)
 	{
 		BigNumber n = new BigNumber(a);
@@ -110,6 +112,12 @@ public class BigNumberTests
 		Assert.Equal(1, new BigNumber("3").Compare(new BigNumber("-50")));
 		Assert.Equal(-1, new BigNumber("99").Compare(new BigNumber("100")));
 		Assert.Equal(0, new BigNumber("100").Compare(new BigNumber("100")));
+		Assert.Equal(-1, new BigNumber("-5").Compare(new BigNumber("-3")));
+		Assert.Equal(-1, new BigNumber("-100").Compare(new BigNumber("-99")));
+		BigNumber zero = new BigNumber("-12345");
+		zero.Sub(new BigNumber("-12345"));
+		Assert.Equal(0, zero.Compare(new BigNumber("0")));
+		Assert.Equal(-1f, new BigNumber("-5").Des(new BigNumber("5")));
 		Assert.Equal(-1, new BigNumber("123").CompareOther("124".ToCharArray()));
 		Assert.Equal(1, new BigNumber("-1000").CompareOther("999".ToCharArray()));
 		Assert.True(new BigNumber("-3").IsLessThanZero());
