@@ -318,6 +318,10 @@ public class BigNumber
             Debug.LogError("单位错误，请核对后再运算");
             return;
         }
+        // A leading '-' sets the sign and is left out of the digits.
+        bPositive = shorts[0] != '-';
+        if (!bPositive)
+            shorts = shorts.Substring(1);
 
         int decimalpointIndex = shorts.IndexOf(".");
         int decimalplaces = 0;
@@ -1075,6 +1079,12 @@ public class BigNumber
         {
             bignum = returnValueTemp;
         }
+        // A zero product holds a '0' for each digit; it becomes a single positive "0".
+        if (bignum[0] == '0')
+        {
+            bignum = new char[] { '0' };
+            posratio = true;
+        }
         bPositive = posratio;
         MaxDigit = bignum.Length;
         UpdateShortUnit();
@@ -1212,6 +1222,12 @@ public class BigNumber
         {
             bignum = returnValueTemp;
         }
+        // A zero product holds a '0' for each digit; it becomes a single positive "0".
+        if (bignum[0] == '0')
+        {
+            bignum = new char[] { '0' };
+            posratio = true;
+        }
         bPositive = posratio;
         MaxDigit = bignum.Length;
         UpdateShortUnit();
@@ -1233,6 +1249,8 @@ public class BigNumber
     public void Des(BigNumber dividend, bool saveDecimalnum = false)//除number value
     {
         bool posratio = bPositive == dividend.bPositive;
+        // Decimals of an earlier division are dropped; only this one's are kept.
+        decimalnum = null;
 
         // One quotient digit is produced per digit of this value, so the quotient can never be
         // longer than MaxDigit; leading zeros are stripped afterwards.

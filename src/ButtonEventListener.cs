@@ -318,10 +318,10 @@ public class ButtonEventListener : MonoBehaviour, IPointerDownHandler, IEventSys
             case ButtonTransition.ScaleTint:
                 // The release runs three phases of scaleDeltaTime each, 0.18s in total with the
                 // defaults.
-                StartCoroutine(ScaleAnimation(scaleDeltaTime, scaleDeltaTime));
+                scale_coroutine = StartCoroutine(ScaleAnimation(scaleDeltaTime, scaleDeltaTime));
                 break;
             case ButtonTransition.Both:
-                StartCoroutine(ScaleAnimation(scaleDeltaTime, scaleDeltaTime));
+                scale_coroutine = StartCoroutine(ScaleAnimation(scaleDeltaTime, scaleDeltaTime));
                 HighLightMono.Reverse(this.gameObject);
                 break;
         }
@@ -346,6 +346,9 @@ public class ButtonEventListener : MonoBehaviour, IPointerDownHandler, IEventSys
     {
         // Snaps to the start scale first, so every press begins from the same size.
         this.transform.localScale = start_scale;
+        // A release animation still running is stopped, so it does not undo the shrink.
+        if (scale_coroutine != null)
+            StopCoroutine(scale_coroutine);
         scale_coroutine = StartCoroutine(ScaleTo(to_scale, time));
     }
 

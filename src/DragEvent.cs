@@ -62,7 +62,8 @@ public class DragEvent : MonoBehaviour,IBeginDragHandler,IDragHandler, IEndDragH
         Vector3 globalMousePos;
         RectTransformUtility.ScreenPointToWorldPointInRectangle(rt, eventData.position, eventData.pressEventCamera, out globalMousePos);
         //A拖动时改变B物体的位置
-        cellShow.transform.position = globalMousePos + offSet;
+        if (cellShow != null)
+            cellShow.transform.position = globalMousePos + offSet;
         if (onDrag != null)
             onDrag(this.gameObject);
     }
@@ -72,17 +73,18 @@ public class DragEvent : MonoBehaviour,IBeginDragHandler,IDragHandler, IEndDragH
         GameObject endObj = null;
 
         // With bFindParent, the raycast hit's parent is reported, for example the cell that owns a
-        // hit child image.
-        if (bFindParent)
+        // hit child image. With no hit, endObj stays null.
+        if (bFindParent && eventData.pointerCurrentRaycast.gameObject != null)
         {
             endObj = eventData.pointerCurrentRaycast.gameObject.transform.parent.gameObject;
         }
-        else
+        else if (!bFindParent)
         {
             endObj = eventData.pointerCurrentRaycast.gameObject;
         }
 
-        cellShow.SetActive(false);
+        if (cellShow != null)
+            cellShow.SetActive(false);
         
         if (onEndDrag != null)
             onEndDrag(this.gameObject, endObj);

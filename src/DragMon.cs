@@ -70,11 +70,11 @@ public class DragMon : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragH
 
     public void OnPointerDown(PointerEventData eventData)
     {
+        // Every new press starts as not valid.
+        valid = false;
         if (onPress != null && eventData.button == PointerEventData.InputButton.Left)
         {
             onPress(gameObject);
-            // Every new press starts as not valid.
-            valid = false;
         }
     }
 }

@@ -95,9 +95,9 @@ public class HeroBaseConfigItem : ConfigDataItemBase
 		this["mode2"] = _mode2;
 		_desc = element.Attribute("desc");
 		this["desc"] = _desc;
-		_scale = (float)System.Convert.ToDouble(element.Attribute("scale"));
+		_scale = (float)System.Convert.ToDouble(element.Attribute("scale"), System.Globalization.CultureInfo.InvariantCulture);
 		this["scale"] = _scale;
-		_scale2 = (float)System.Convert.ToDouble(element.Attribute("scale2"));
+		_scale2 = (float)System.Convert.ToDouble(element.Attribute("scale2"), System.Globalization.CultureInfo.InvariantCulture);
 		this["scale2"] = _scale2;
 		_state = System.Convert.ToInt32(element.Attribute("state"));
 		this["state"] = _state;
@@ -109,9 +109,9 @@ public class HeroBaseConfigItem : ConfigDataItemBase
 		this["hero_prop"] = _hero_prop;
 		_sex = System.Convert.ToInt32(element.Attribute("sex"));
 		this["sex"] = _sex;
-		_move_speed = (float)System.Convert.ToDouble(element.Attribute("move_speed"));
+		_move_speed = (float)System.Convert.ToDouble(element.Attribute("move_speed"), System.Globalization.CultureInfo.InvariantCulture);
 		this["move_speed"] = _move_speed;
-		_attack_speed = (float)System.Convert.ToDouble(element.Attribute("attack_speed"));
+		_attack_speed = (float)System.Convert.ToDouble(element.Attribute("attack_speed"), System.Globalization.CultureInfo.InvariantCulture);
 		this["attack_speed"] = _attack_speed;
 		_avatar = element.Attribute("avatar");
 		this["avatar"] = _avatar;
@@ -140,7 +140,7 @@ public class HeroBaseConfigItem : ConfigDataItemBase
 		_speak_3 = element.Attribute("speak_3");
 		this["speak_3"] = _speak_3;
 		// A missing BattleScore_Weight becomes 0.0f.
-		_BattleScore_Weight = (float)System.Convert.ToDouble(element.Attribute("BattleScore_Weight"));
+		_BattleScore_Weight = (float)System.Convert.ToDouble(element.Attribute("BattleScore_Weight"), System.Globalization.CultureInfo.InvariantCulture);
 		this["BattleScore_Weight"] = _BattleScore_Weight;
 	}
 }

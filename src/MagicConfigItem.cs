@@ -88,13 +88,13 @@ public class MagicConfigItem : ConfigDataItemBase
 		this["calculate_type"] = _calculate_type;
 		// The hurt_skill, hurt_base and hurt_add values are parsed as double and narrowed to float
 		// so their float getters can unbox them.
-		_hurt_skill = (float)System.Convert.ToDouble(element.Attribute("hurt_skill"));
+		_hurt_skill = (float)System.Convert.ToDouble(element.Attribute("hurt_skill"), System.Globalization.CultureInfo.InvariantCulture);
 		this["hurt_skill"] = _hurt_skill;
 		_hurt_num = System.Convert.ToInt32(element.Attribute("hurt_num"));
 		this["hurt_num"] = _hurt_num;
-		_hurt_base = (float)System.Convert.ToDouble(element.Attribute("hurt_base"));
+		_hurt_base = (float)System.Convert.ToDouble(element.Attribute("hurt_base"), System.Globalization.CultureInfo.InvariantCulture);
 		this["hurt_base"] = _hurt_base;
-		_hurt_add = (float)System.Convert.ToDouble(element.Attribute("hurt_add"));
+		_hurt_add = (float)System.Convert.ToDouble(element.Attribute("hurt_add"), System.Globalization.CultureInfo.InvariantCulture);
 		this["hurt_add"] = _hurt_add;
 		_status_id = System.Convert.ToInt32(element.Attribute("status_id"));
 		this["status_id"] = _status_id;

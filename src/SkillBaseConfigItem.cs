@@ -82,9 +82,9 @@ public class SkillBaseConfigItem : ConfigDataItemBase
 		this["name"] = _name;
 		_desc = element.Attribute("desc");
 		this["desc"] = _desc;
-		// Parsed as double and narrowed to float so the view getter can unbox it. Number format
-		// follows the current culture.
-		_view = (float)System.Convert.ToDouble(element.Attribute("view"));
+		// Parsed as double and narrowed to float so the view getter can unbox it. The number format
+		// is the invariant culture's, whatever the device's.
+		_view = (float)System.Convert.ToDouble(element.Attribute("view"), System.Globalization.CultureInfo.InvariantCulture);
 		this["view"] = _view;
 		_goal = System.Convert.ToInt32(element.Attribute("goal"));
 		this["goal"] = _goal;
@@ -115,7 +115,7 @@ public class SkillBaseConfigItem : ConfigDataItemBase
 		_delay = System.Convert.ToInt32(element.Attribute("delay"));
 		this["delay"] = _delay;
 		// The action value is the other float column and is read like view.
-		_action = (float)System.Convert.ToDouble(element.Attribute("action"));
+		_action = (float)System.Convert.ToDouble(element.Attribute("action"), System.Globalization.CultureInfo.InvariantCulture);
 		this["action"] = _action;
 		_effect_1 = System.Convert.ToInt32(element.Attribute("effect_1"));
 		this["effect_1"] = _effect_1;

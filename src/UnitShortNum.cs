@@ -13,7 +13,7 @@ public class UnitShortNum
 	/// Leading zero digits are dropped: hundreds '0' and tens '1' with ones '5' gives two digits,
 	/// not three.
 	/// </summary>
-	public string ToString()
+	public override string ToString()
 	{
 		string retStr;
 

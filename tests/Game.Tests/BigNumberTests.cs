@@ -66,9 +66,32 @@ public class BigNumberTests
 		less.Des(new BigNumber("8"), true);
 		Assert.Equal("0.875", Full(less));
 
+		// Decimals of an earlier division do not stay after an exact one.
+		kept.Des(new BigNumber("1"), true);
+		Assert.Equal("2", Full(kept));
+
 		BigNumber same = new BigNumber("-42");
 		same.Des(new BigNumber("42"), false);
 		Assert.Equal("-1", Full(same));
+	}
+
+	[Fact]
+	public void ZeroProductIsOnePositiveZero()
+	{
+		BigNumber n = new BigNumber("-123");
+		n.Mut(new BigNumber("0"));
+		Assert.Equal("0", Full(n));
+		Assert.Equal(0, n.Compare(new BigNumber("0")));
+		BigNumber zero = new BigNumber("0");
+		zero.Mut("-456");
+		Assert.Equal("0", Full(zero));
+	}
+
+	[Fact]
+	public void ShortNumPrintsThroughObject()
+	{
+		object shortNum = new UnitShortNum { bPositive = false, hundreds_place = '0', tens_place = '1', ones_place = '2', decimal_place = '5', unit = 3 };
+		Assert.Equal("-12.5K", shortNum.ToString());
 	}
 
 	[Theory]

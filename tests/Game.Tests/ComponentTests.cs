@@ -77,8 +77,16 @@ public class ComponentTests : EngineTest
 		Assert.False(ghost.activeSelf);
 		Assert.Same(slot, ended);
 
-		drag.bFindParent = false;
+		// Released over no UI element.
 		drag.OnBeginDrag(Pointer(80, 100));
+		drag.OnEndDrag(Pointer(0, 0));
+		Assert.False(ghost.activeSelf);
+		Assert.Null(ended);
+
+		drag.bFindParent = false;
+		drag.cellShow = null;
+		drag.OnBeginDrag(Pointer(80, 100));
+		drag.OnDrag(Pointer(200, 150));
 		drag.OnEndDrag(Pointer(200, 150, icon));
 		Assert.Same(icon, ended);
 	}
@@ -108,6 +116,17 @@ public class ComponentTests : EngineTest
 		mon.OnEndDrag(Pointer(0, 140));
 		mon.OnPointerUp(Pointer(0, 140));
 		Assert.Equal(new[] { "press", "up" }, calls);
+
+		// Without onPress, a tap after a valid drag is still an up.
+		calls.Clear();
+		mon.onPress = null;
+		mon.OnBeginDrag(Pointer(0, 100));
+		mon.OnDrag(Pointer(0, 160));
+		mon.OnPointerUp(Pointer(0, 160));
+		mon.OnEndDrag(Pointer(0, 160));
+		mon.OnPointerDown(Pointer(0, 100));
+		mon.OnPointerUp(Pointer(0, 100));
+		Assert.Equal(new[] { "end", "up" }, calls);
 	}
 
 	[Fact]

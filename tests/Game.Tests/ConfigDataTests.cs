@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Security;
 using UnityEngine;
@@ -74,6 +75,36 @@ public class ConfigDataTests : EngineTest
 
 		row.AddAttribute("goal", "1.5");
 		Assert.Throws<FormatException>(() => new MagicConfigItem().Parse(row));
+	}
+
+	[Fact]
+	public void DecimalsReadTheSameUnderAnyCulture()
+	{
+		CultureInfo before = CultureInfo.CurrentCulture;
+		CultureInfo comma = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+		comma.NumberFormat.NumberDecimalSeparator = ",";
+		comma.NumberFormat.NumberGroupSeparator = ".";
+		CultureInfo.CurrentCulture = comma;
+		try
+		{
+			SecurityElement row = new SecurityElement("item");
+			row.AddAttribute("scale", "2.5");
+			row.AddAttribute("hurt_skill", "0.75");
+			row.AddAttribute("view", "12.5");
+			HeroBaseConfigItem hero = new HeroBaseConfigItem();
+			hero.Parse(row);
+			MagicConfigItem magic = new MagicConfigItem();
+			magic.Parse(row);
+			SkillBaseConfigItem skill = new SkillBaseConfigItem();
+			skill.Parse(row);
+			Assert.Equal(2.5f, hero.scale);
+			Assert.Equal(0.75f, magic.hurt_skill);
+			Assert.Equal(12.5f, skill.view);
+		}
+		finally
+		{
+			CultureInfo.CurrentCulture = before;
+		}
 	}
 
 	[Fact]
