@@ -74,11 +74,12 @@ public class DragEvent : MonoBehaviour,IBeginDragHandler,IDragHandler, IEndDragH
 
         // With bFindParent, the raycast hit's parent is reported, for example the cell that owns a
         // hit child image. With no hit, endObj stays null.
-        if (bFindParent && eventData.pointerCurrentRaycast.gameObject != null)
+        if (bFindParent)
         {
-            endObj = eventData.pointerCurrentRaycast.gameObject.transform.parent.gameObject;
+            if (eventData.pointerCurrentRaycast.gameObject != null)
+                endObj = eventData.pointerCurrentRaycast.gameObject.transform.parent.gameObject;
         }
-        else if (!bFindParent)
+        else
         {
             endObj = eventData.pointerCurrentRaycast.gameObject;
         }
