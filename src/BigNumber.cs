@@ -407,7 +407,7 @@ public class BigNumber
     /// Adds in place. When the signs differ it subtracts the value with its sign flipped, and the
     /// flip is undone afterwards so the argument keeps its own sign.
     /// </summary>
-    public void Add(BigNumber addend)//加number value
+    public void Add(BigNumber addend)//加 add
     {
         // Sub also flips back into Add when signs differ, so this pair only settles because the
         // flipped value then has the same sign.
@@ -501,7 +501,7 @@ public class BigNumber
     /// <summary>
     /// Adds a signed digit array; a leading '-' marks a negative value.
     /// </summary>
-    public void Add(char[] addend)//加number value
+    public void Add(char[] addend)//加 add
     {
         bool addend_bPositive = true;
         if (addend[0] == '-')
@@ -641,27 +641,27 @@ public class BigNumber
     /// Subtracts in place. Differing signs turn into an add with the argument's sign flipped, which
     /// is restored afterwards.
     /// </summary>
-    public void Sub(BigNumber minuend) //减number value
+    public void Sub(BigNumber subtrahend) //减 subtract
     {
-        if (minuend.bPositive != bPositive)
+        if (subtrahend.bPositive != bPositive)
         {
-            minuend.bPositive = !minuend.bPositive;
-            Add(minuend);
-            minuend.bPositive = !minuend.bPositive;
+            subtrahend.bPositive = !subtrahend.bPositive;
+            Add(subtrahend);
+            subtrahend.bPositive = !subtrahend.bPositive;
             return;
         }
         bool outbPositive = true;
-        int minuend_len = minuend.Length;
+        int subtrahend_len = subtrahend.Length;
         int minunum_Value_Index = 128 - 1;
 
         // The subtrahend's digits are copied to the right end of the shared calculate buffer, the
         // last one in cell 127.
-        for (int i = (minuend.Length - 1); i >= 0; i--)
+        for (int i = (subtrahend.Length - 1); i >= 0; i--)
         {
-            calculate[minunum_Value_Index] = minuend.bignum[i];
+            calculate[minunum_Value_Index] = subtrahend.bignum[i];
             minunum_Value_Index--;
         }
-        int bigNumber_CompareOther_Ret = CompareOther(minuend.bignum);
+        int bigNumber_CompareOther_Ret = CompareOther(subtrahend.bignum);
         // Equal magnitudes give a single positive "0".
         if (bigNumber_CompareOther_Ret == 0)
         {
@@ -682,7 +682,7 @@ public class BigNumber
         else if (bigNumber_CompareOther_Ret == -1)
         {
             //把被减数放到计算数组
-            minuend_len = bignum.Length;
+            subtrahend_len = bignum.Length;
             minunum_Value_Index = 128 - 1;
             for (int i = (bignum.Length - 1); i >= 0; i--)
             {
@@ -690,22 +690,22 @@ public class BigNumber
                 minunum_Value_Index--;
             }
 
-            if (MaxDigit != minuend.Length)
+            if (MaxDigit != subtrahend.Length)
             {
-                bignum = new char[minuend.Length];
-                MaxDigit = minuend.Length;
+                bignum = new char[subtrahend.Length];
+                MaxDigit = subtrahend.Length;
             }
 
             //把减数放到返回数组中
             for (int i = 0; i <= MaxDigit - 1; i++)
             {
-                bignum[i] = minuend.bignum[i];
+                bignum[i] = subtrahend.bignum[i];
             }
             // With the operands swapped, the result takes the opposite of the argument's sign.
-            outbPositive = !minuend.bPositive;
+            outbPositive = !subtrahend.bPositive;
         }
 
-        int MaxLenth = System.Math.Max(MaxDigit, minuend_len);//用作计算 using caculatetion
+        int MaxLenth = System.Math.Max(MaxDigit, subtrahend_len);//用作计算 using caculatetion
         if (MaxLenth > MaxDigit)
         {
             cal = new char[MaxLenth];
@@ -715,7 +715,7 @@ public class BigNumber
             cal = bignum;
         }
         //缺值 以 0补充  缺的值正在被参加数已知  减少操作量 no read mine
-        int Lack = System.Math.Abs(MaxDigit - minuend_len);
+        int Lack = System.Math.Abs(MaxDigit - subtrahend_len);
         //借位
         int jiewei = 0;
         //需要返回数据的长度
@@ -737,7 +737,7 @@ public class BigNumber
 
             // The lower number is read from the right end of calculate until its digits run out,
             // then counts as 0.
-            if (minuend_len > minunum_Lack_index)
+            if (subtrahend_len > minunum_Lack_index)
             {
                 minvalue_cal = UtilTools.charNumber[calculate[128 - 1 - minunum_Lack_index]];
                 minunum_Lack_index++;
@@ -791,12 +791,12 @@ public class BigNumber
     /// <summary>
     /// Subtracts a signed digit array; a leading '-' marks a negative value.
     /// </summary>
-    public void Sub(char[] minuend) //减number value
+    public void Sub(char[] subtrahend) //减 subtract
     {
 
         bool outbPositive = true;
         bool subend_bPositive = true;
-        if (minuend[0] == '-')
+        if (subtrahend[0] == '-')
         {
             subend_bPositive = false;
         }
@@ -805,45 +805,45 @@ public class BigNumber
         {
             if (subend_bPositive)
             {
-                char[] newsubend = minuend;
-                minuend = new char[minuend.Length + 1];
-                minuend[0] = '-';
+                char[] newsubend = subtrahend;
+                subtrahend = new char[subtrahend.Length + 1];
+                subtrahend[0] = '-';
                 int index = 1;
                 for (int i = 0; i <= newsubend.Length - 1; i++)
                 {
-                    minuend[index] = newsubend[i];
+                    subtrahend[index] = newsubend[i];
                     index += 1;
                 }
             }
             else if (!subend_bPositive)
             {
-                char[] newsubend = minuend;
-                minuend = new char[minuend.Length - 1];
-                int index = minuend.Length - 1;
+                char[] newsubend = subtrahend;
+                subtrahend = new char[subtrahend.Length - 1];
+                int index = subtrahend.Length - 1;
                 for (int i = newsubend.Length - 1; i >= 1; i--)
                 {
-                    minuend[index] = newsubend[i];
+                    subtrahend[index] = newsubend[i];
                     index -= 1;
                 }
             }
-            Add(minuend);
+            Add(subtrahend);
             return;
         }
         else
         {
             if (!subend_bPositive)
             {
-                char[] newsubend = minuend;
-                minuend = new char[minuend.Length - 1];
-                int index = minuend.Length - 1;
+                char[] newsubend = subtrahend;
+                subtrahend = new char[subtrahend.Length - 1];
+                int index = subtrahend.Length - 1;
                 for (int i = newsubend.Length - 1; i >= 1; i--)
                 {
-                    minuend[index] = newsubend[i];
+                    subtrahend[index] = newsubend[i];
                     index -= 1;
                 }
             }
         }
-        int bigNumber_CompareOther_Ret = CompareOther(minuend);
+        int bigNumber_CompareOther_Ret = CompareOther(subtrahend);
         if (bigNumber_CompareOther_Ret == 0)
         {
             bignum = new char[1];
@@ -863,13 +863,13 @@ public class BigNumber
             // When the argument is larger, the two arrays are swapped so the larger one is always
             // on top.
             char[] newbignum = bignum;
-            bignum = minuend;
-            minuend = newbignum;
+            bignum = subtrahend;
+            subtrahend = newbignum;
             MaxDigit = bignum.Length;
             outbPositive = !subend_bPositive;
         }
 
-        int MaxLenth = System.Math.Max(MaxDigit, minuend.Length);//用作计算 using caculatetion
+        int MaxLenth = System.Math.Max(MaxDigit, subtrahend.Length);//用作计算 using caculatetion
 
         if (MaxLenth > MaxDigit)
         {
@@ -880,7 +880,7 @@ public class BigNumber
             cal = bignum;
         }
         //缺值 以 0补充  缺的值正在被参加数已知  减少操作量 no read mine
-        int Lack = System.Math.Abs(MaxDigit - minuend.Length);
+        int Lack = System.Math.Abs(MaxDigit - subtrahend.Length);
         //借位
         int jiewei = 0;
         //需要返回数据的长度
@@ -899,14 +899,14 @@ public class BigNumber
                 bighunmber_cal = UtilTools.charNumber[bignum[j]];
             }
 
-            if (minuend.Length < MaxLenth)
+            if (subtrahend.Length < MaxLenth)
             {
                 if (j - Lack >= 0)
-                    minvalue_cal = UtilTools.charNumber[minuend[j - Lack]];
+                    minvalue_cal = UtilTools.charNumber[subtrahend[j - Lack]];
             }
             else
             {
-                minvalue_cal = UtilTools.charNumber[minuend[j]];
+                minvalue_cal = UtilTools.charNumber[subtrahend[j]];
             }
 
             int temp_Cal = bighunmber_cal - minvalue_cal - jiewei;
@@ -960,7 +960,7 @@ public class BigNumber
     /// Schoolbook multiplication in place: each digit of the argument times this value goes into
     /// the shared calculate buffer, and the rows are summed into returnValueTemp.
     /// </summary>
-    public void Mut(BigNumber multiplicand)//乘number value
+    public void Mut(BigNumber multiplicand)//乘 multiply
     {
         // The result is positive only when both signs match.
         bool posratio = bPositive == multiplicand.bPositive;
@@ -1094,7 +1094,7 @@ public class BigNumber
     /// Same as the BigNumber overload, but the argument is a digit array with an optional leading
     /// '-' that is removed before multiplying.
     /// </summary>
-    public void Mut(char[] multiplicand)//乘number value
+    public void Mut(char[] multiplicand)//乘 multiply
     {
         bool posratio = true;
         bool multiplicand_bPositive = true;
@@ -1246,17 +1246,17 @@ public class BigNumber
     /// shared static calculate buffer as the running remainder; the result replaces this value and
     /// its sign is positive only when both signs match.
     /// </summary>
-    public void Des(BigNumber dividend, bool saveDecimalnum = false)//除number value
+    public void Des(BigNumber divisor, bool saveDecimalnum = false)//除 divide
     {
-        bool posratio = bPositive == dividend.bPositive;
+        bool posratio = bPositive == divisor.bPositive;
         // Decimals of an earlier division are dropped; only this one's are kept.
         decimalnum = null;
 
         // One quotient digit is produced per digit of this value, so the quotient can never be
         // longer than MaxDigit; leading zeros are stripped afterwards.
         char[] returnValueTemp = new char[MaxDigit];
-        //comp etc.  与被除数相等时，返回1
-        if (CompareOther(dividend.bignum) == 0)
+        //与除数相等时，返回1
+        if (CompareOther(divisor.bignum) == 0)
         {
             bignum = new char[1];
             bignum[0] = '1';
@@ -1277,7 +1277,7 @@ public class BigNumber
             calculate[127] = bignum[i];
             // While the remainder has fewer digits than the divisor it cannot hold the divisor, so
             // the quotient digit is 0.
-            if (Deucler_place < dividend.Length)
+            if (Deucler_place < divisor.Length)
             {
                 returnValueTemp[i] = '0';
             }
@@ -1288,17 +1288,17 @@ public class BigNumber
                 // With equal digit counts, the remainder and divisor are compared digit by digit
                 // from the left as characters, which orders correctly because both hold '0' to
                 // '9'.
-                if (Deucler_place == dividend.Length)
+                if (Deucler_place == divisor.Length)
                 {
                     bool beeDeuclersmall = false;
                     for (int j = 0; j < Deucler_place; j++)
                     {
-                        if (calculate[128 - Deucler_place + j] > dividend.bignum[j])
+                        if (calculate[128 - Deucler_place + j] > divisor.bignum[j])
                         {
                             beDeuclerBig = true;
                             break;
                         }
-                        else if (calculate[128 - Deucler_place + j] < dividend.bignum[j])
+                        else if (calculate[128 - Deucler_place + j] < divisor.bignum[j])
                         {
                             beeDeuclersmall = true;
                             break;
@@ -1320,19 +1320,19 @@ public class BigNumber
                 {
                     // CalValue holds divisor times j; it is one digit longer than the divisor to
                     // fit a carry, e.g. 95 x 9 = 855 needs three cells.
-                    char[] CalValue = new char[dividend.Length + 1];
-                    int lastindex = dividend.Length + 1;
+                    char[] CalValue = new char[divisor.Length + 1];
+                    int lastindex = divisor.Length + 1;
                     // Tries quotient digits from 9 down to 0 and takes the first whose product is
                     // not larger than the remainder.
                     for (int j = 9; j >= 0; j--)
                     {
                         int jinwei = 0;
-                        lastindex = dividend.Length + 1;
+                        lastindex = divisor.Length + 1;
                         //乘法
                         //短数 X 1~9
-                        for (int k = 0; k <= dividend.Length - 1; k++)
+                        for (int k = 0; k <= divisor.Length - 1; k++)
                         {
-                            int temp = UtilTools.charNumber[dividend.bignum[dividend.Length - 1 - k]] * j + jinwei;
+                            int temp = UtilTools.charNumber[divisor.bignum[divisor.Length - 1 - k]] * j + jinwei;
                             //记录到数组并归0
                             jinwei = 0;
                             //大于等于10进位
@@ -1476,7 +1476,7 @@ public class BigNumber
                 }
                 Deucler_place++;
                 calculate[127] = '0';
-                if (Deucler_place < dividend.Length)
+                if (Deucler_place < divisor.Length)
                 {
                     decimalnum[i] = '0';
                 }
@@ -1484,17 +1484,17 @@ public class BigNumber
                 {
                     bool beDeuclerBig = false;
                     bool beDeuclerEquel = false;
-                    if (Deucler_place == dividend.Length)
+                    if (Deucler_place == divisor.Length)
                     {
                         bool beeDeuclersmall = false;
                         for (int j = 0; j < Deucler_place; j++)
                         {
-                            if (calculate[128 - Deucler_place + j] > dividend.bignum[j])
+                            if (calculate[128 - Deucler_place + j] > divisor.bignum[j])
                             {
                                 beDeuclerBig = true;
                                 break;
                             }
-                            else if (calculate[128 - Deucler_place + j] < dividend.bignum[j])
+                            else if (calculate[128 - Deucler_place + j] < divisor.bignum[j])
                             {
                                 beeDeuclersmall = true;
                                 break;
@@ -1513,17 +1513,17 @@ public class BigNumber
 
                     if (beDeuclerBig)
                     {
-                        char[] CalValue = new char[dividend.Length + 1];
-                        int lastindex = dividend.Length + 1;
+                        char[] CalValue = new char[divisor.Length + 1];
+                        int lastindex = divisor.Length + 1;
                         for (int j = 9; j >= 0; j--)
                         {
                             int jinwei = 0;
-                            lastindex = dividend.Length + 1;
+                            lastindex = divisor.Length + 1;
                             //乘法
                             //短数 X 1~9
-                            for (int k = 0; k <= dividend.Length - 1; k++)
+                            for (int k = 0; k <= divisor.Length - 1; k++)
                             {
-                                int temp = UtilTools.charNumber[dividend.bignum[dividend.Length - 1 - k]] * j + jinwei;
+                                int temp = UtilTools.charNumber[divisor.bignum[divisor.Length - 1 - k]] * j + jinwei;
                                 //记录到数组并归0
                                 jinwei = 0;
                                 //大于等于10进位
@@ -1715,17 +1715,17 @@ public class BigNumber
     /// Same long division as above, but this value is left unchanged and the quotient is returned
     /// as a float with up to five decimal digits, negated when the signs differ.
     /// </summary>
-    public float Des(BigNumber dividend)//除number value
+    public float Des(BigNumber divisor)//除 divide
     {
-        bool posratio = bPositive == dividend.bPositive;
+        bool posratio = bPositive == divisor.bPositive;
 
         // The digit count is kept aside so the float can be built from the first MaxDigit cells of
         // the shared integer buffer.
         int maxDigitTemp = MaxDigit;
         // Counts how many decimal digits were produced, so only those are summed.
         int saveCropnum = 0;
-        //comp etc.  与被除数相等时，返回1
-        if (CompareOther(dividend.bignum) == 0)
+        //与除数相等时，返回1
+        if (CompareOther(divisor.bignum) == 0)
         {
             // Equal magnitudes return 1, or -1 when the signs differ.
             return posratio ? 1 : -1;
@@ -1736,7 +1736,7 @@ public class BigNumber
         {
             Deucler_place++;
             calculate[127] = bignum[i];
-            if (Deucler_place < dividend.Length)
+            if (Deucler_place < divisor.Length)
             {
                 // Digits go into the shared static integer buffer, so the 128-cell limit and reuse
                 // between calls apply here.
@@ -1746,17 +1746,17 @@ public class BigNumber
             {
                 bool beDeuclerBig = false;
                 bool beDeuclerEquel = false;
-                if (Deucler_place == dividend.Length)
+                if (Deucler_place == divisor.Length)
                 {
                     bool beeDeuclersmall = false;
                     for (int j = 0; j < Deucler_place; j++)
                     {
-                        if (calculate[128 - Deucler_place + j] > dividend.bignum[j])
+                        if (calculate[128 - Deucler_place + j] > divisor.bignum[j])
                         {
                             beDeuclerBig = true;
                             break;
                         }
-                        else if (calculate[128 - Deucler_place + j] < dividend.bignum[j])
+                        else if (calculate[128 - Deucler_place + j] < divisor.bignum[j])
                         {
                             beeDeuclersmall = true;
                             break;
@@ -1775,17 +1775,17 @@ public class BigNumber
 
                 if (beDeuclerBig)
                 {
-                    char[] CalValue = new char[dividend.Length + 1];
-                    int lastindex = dividend.Length + 1;
+                    char[] CalValue = new char[divisor.Length + 1];
+                    int lastindex = divisor.Length + 1;
                     for (int j = 9; j >= 0; j--)
                     {
                         int jinwei = 0;
-                        lastindex = dividend.Length + 1;
+                        lastindex = divisor.Length + 1;
                         //乘法
                         //短数 X 1~9
-                        for (int k = 0; k <= dividend.Length - 1; k++)
+                        for (int k = 0; k <= divisor.Length - 1; k++)
                         {
-                            int temp = UtilTools.charNumber[dividend.bignum[dividend.Length - 1 - k]] * j + jinwei;
+                            int temp = UtilTools.charNumber[divisor.bignum[divisor.Length - 1 - k]] * j + jinwei;
                             //记录到数组并归0
                             jinwei = 0;
                             //大于等于10进位
@@ -1918,7 +1918,7 @@ public class BigNumber
                 saveCropnum += 1;
                 Deucler_place++;
                 calculate[127] = '0';
-                if (Deucler_place < dividend.Length)
+                if (Deucler_place < divisor.Length)
                 {
                     decimalnumber[i] = '0';
                 }
@@ -1926,17 +1926,17 @@ public class BigNumber
                 {
                     bool beDeuclerBig = false;
                     bool beDeuclerEquel = false;
-                    if (Deucler_place == dividend.Length)
+                    if (Deucler_place == divisor.Length)
                     {
                         bool beeDeuclersmall = false;
                         for (int j = 0; j < Deucler_place; j++)
                         {
-                            if (calculate[128 - Deucler_place + j] > dividend.bignum[j])
+                            if (calculate[128 - Deucler_place + j] > divisor.bignum[j])
                             {
                                 beDeuclerBig = true;
                                 break;
                             }
-                            else if (calculate[128 - Deucler_place + j] < dividend.bignum[j])
+                            else if (calculate[128 - Deucler_place + j] < divisor.bignum[j])
                             {
                                 beeDeuclersmall = true;
                                 break;
@@ -1955,17 +1955,17 @@ public class BigNumber
 
                     if (beDeuclerBig)
                     {
-                        char[] CalValue = new char[dividend.Length + 1];
-                        int lastindex = dividend.Length + 1;
+                        char[] CalValue = new char[divisor.Length + 1];
+                        int lastindex = divisor.Length + 1;
                         for (int j = 9; j >= 0; j--)
                         {
                             int jinwei = 0;
-                            lastindex = dividend.Length + 1;
+                            lastindex = divisor.Length + 1;
                             //乘法
                             //短数 X 1~9
-                            for (int k = 0; k <= dividend.Length - 1; k++)
+                            for (int k = 0; k <= divisor.Length - 1; k++)
                             {
-                                int temp = UtilTools.charNumber[dividend.bignum[dividend.Length - 1 - k]] * j + jinwei;
+                                int temp = UtilTools.charNumber[divisor.bignum[divisor.Length - 1 - k]] * j + jinwei;
                                 //记录到数组并归0
                                 jinwei = 0;
                                 //大于等于10进位
