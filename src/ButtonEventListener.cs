@@ -14,26 +14,26 @@ using UnityEngine.UI;
 public class ButtonEventListener : MonoBehaviour, IPointerDownHandler, IEventSystemHandler, IPointerUpHandler, IPointerClickHandler, ISubmitHandler
 {
     [Tooltip("长按时间")]
-    private float longPresseTime = 0.5f;
+    private float longPressTime = 0.5f;
 
-    public ButtonEventListener.VoidDelegate onClick;
+    public VoidDelegate onClick;
 
     //双击
-    public ButtonEventListener.VoidDelegate onDoubleClick;
+    public VoidDelegate onDoubleClick;
 
-    public ButtonEventListener.VoidDelegate onPress;
+    public VoidDelegate onPress;
 
-    public ButtonEventListener.VoidDelegate onUp;
+    public VoidDelegate onUp;
 
-    public ButtonEventListener.VoidDelegate onSubmit;
+    public VoidDelegate onSubmit;
 
-    public ButtonEventListener.VoidDelegate onLongPressed;
+    public VoidDelegate onLongPressed;
 
     private float lastRealTime;
 
     private float longLastTime;
 
-    private bool longPresState = false;
+    private bool longPressState = false;
 
     private bool longBegin = false;
 
@@ -97,7 +97,6 @@ public class ButtonEventListener : MonoBehaviour, IPointerDownHandler, IEventSys
         // DestroyImmediate removes the component at once, so a Get in the same frame adds a fresh
         // listener.
         DestroyImmediate(listener);
-        listener = null;
 
     }
 
@@ -225,7 +224,7 @@ public class ButtonEventListener : MonoBehaviour, IPointerDownHandler, IEventSys
                 longBegin = false;
                 // With the default 0.5s, a 0.6s hold calls onLongPressed and a 0.3s hold calls
                 // onPress.
-                if (longLastTime >= longPresseTime)
+                if (longLastTime >= longPressTime)
                 {
                     onLongPressed(gameObject, this.iParam, this.sParam);
                 }
