@@ -20,12 +20,12 @@ public class DragToPoint : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndD
 
     void Start()
     {
-        var temp = gameObject.GetComponent<RectTransform>();
-        if (temp!=null)
+        var selfRect = gameObject.GetComponent<RectTransform>();
+        if (selfRect!=null)
         {
             // The bounds rect is shrunk once by half this object's size, then calibration is
             // added. With bounds 400x300 and an object of 100x50, the result is 350x275.
-            RectTransform.sizeDelta = RectTransform.sizeDelta - temp.sizeDelta/2f + calibration;
+            RectTransform.sizeDelta = RectTransform.sizeDelta - selfRect.sizeDelta/2f + calibration;
         }
     }
 

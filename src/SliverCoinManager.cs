@@ -33,8 +33,8 @@ public class SliverCoinManager : Singleton<SliverCoinManager>
 
 	private List<float> _listFinalPosY;
 	private Vector3 _endPos;
-	private float _rotateSpeed = 0.36f;
-	private float _preRotate;
+	private float _rotateTotalTime = 0.36f;
+	private float _perRotate;
 	private float _iconSpeed = 30;
 	private float _speed = 300;
 
@@ -51,10 +51,10 @@ public class SliverCoinManager : Singleton<SliverCoinManager>
 	/// </summary>
 	private void CoinBehaviorByState(SliverCoin sliver)
 	{
-		Transform leftIcon = sliver.coinIcon;
+		Transform icon = sliver.coinIcon;
 
-		float angle = leftIcon.localEulerAngles.y + Time.deltaTime * _preRotate;
-		leftIcon.localEulerAngles = new Vector3(0, angle);
+		float angle = icon.localEulerAngles.y + Time.deltaTime * _perRotate;
+		icon.localEulerAngles = new Vector3(0, angle);
 		if (sliver.state == 1)
 		{
 			Vector3 dir = sliver.stageFinalPos - sliver.coin.position;
@@ -116,13 +116,13 @@ public class SliverCoinManager : Singleton<SliverCoinManager>
 		sliver.stageFinalPos = Vector3.zero;
 	}
 
-	public void InitSpeed(float rotateTotalTime, float preIconMove, float preSliverMove)
+	public void InitSpeed(float rotateTotalTime, float perIconMove, float perSliverMove)
 	{
-		_rotateSpeed = rotateTotalTime;
+		_rotateTotalTime = rotateTotalTime;
 		// Degrees per second for one full icon turn: 0.36 gives 1000 deg/s.
-		_preRotate = 360 / _rotateSpeed;
-		_iconSpeed = preIconMove;
-		_speed = preSliverMove;
+		_perRotate = 360 / _rotateTotalTime;
+		_iconSpeed = perIconMove;
+		_speed = perSliverMove;
 
 	}
 
@@ -137,10 +137,10 @@ public class SliverCoinManager : Singleton<SliverCoinManager>
 	/// <summary>
 	/// Fills the pool with initCount instances and replaces any earlier callback.
 	/// </summary>
-	public void InitSliverCoin(Transform temp,Transform parent,int initCount, MoveOverCallback callback)
+	public void InitSliverCoin(Transform prefab,Transform parent,int initCount, MoveOverCallback callback)
 	{
-		UtilTools.ResetSpriteRenderShader(temp);
-		_sliverCoinPrefab = temp;
+		UtilTools.ResetSpriteRenderShader(prefab);
+		_sliverCoinPrefab = prefab;
 		_parent = parent;
 		for( int i = 0; i < initCount; i++ )
 		{
@@ -156,20 +156,20 @@ public class SliverCoinManager : Singleton<SliverCoinManager>
 	}
 	private SliverCoin CreateSliverCoin()
 	{
-		SliverCoin temp = new SliverCoin();
+		SliverCoin sliver = new SliverCoin();
 		Transform coin = UnityEngine.Object.Instantiate<Transform>(_sliverCoinPrefab, _parent);
-		temp.coin = coin;
-		temp.coinIcon = temp.coin.Find("Icon");
-		Reset(temp);
-		return temp;
+		sliver.coin = coin;
+		sliver.coinIcon = sliver.coin.Find("Icon");
+		Reset(sliver);
+		return sliver;
 	}
 
 	public void CoinBorn(Vector3 startPos, Vector3 stageFinalPos, float delay, int iParam, string  sParam)
 	{
 		// Covers the case where InitSpeed was never called, using the default 0.36 turn time.
-		if (_preRotate <= 0)
+		if (_perRotate <= 0)
 		{
-			_preRotate = 360 / _rotateSpeed;
+			_perRotate = 360 / _rotateTotalTime;
 		}
 		SliverCoin sliver = null;
 		if (_listUnActiveCoin.Count > 0)
