@@ -380,8 +380,8 @@ public class Lua_Scene_GameSceneManager : LuaObject {
 		addMember(l,ChangeToSceneImpl_s);
 		addMember(l,OnFadeOutLoadingWin_s);
 		addMember(l,sceneLoadCompleteAndInit_s);
-		// The trailing false registers these as instance properties rather than static ones, so
-		// Lua reaches them through an object even though several are backed by static fields.
+		// The trailing false registers these as static properties, so Lua reads them on the type
+		// itself, as the shared instance's state.
 		addMember(l,"changeToSence",get_changeToSence,set_changeToSence,false);
 		addMember(l,"sCurSenceName",get_sCurSenceName,set_sCurSenceName,false);
 		addMember(l,"uiCameraObj",get_uiCameraObj,set_uiCameraObj,false);
